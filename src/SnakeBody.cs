@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class SnakeBody : MonoBehaviour
+{
+    private Coroutine coroutine;
+
+    public void Move(Vector3 position, Quaternion rotation)
+    {
+        coroutine = StartCoroutine(Follow(position, rotation));
+    }
+
+    private IEnumerator Follow(Vector3 position, Quaternion rotation)
+    {
+        // Frames per SAMPLE_RATE at the current frame time, for example 0.15 / 0.016 gives about
+        // 9.4. Each frame covers that share of the move, so the segment arrives in about 0.15
+        // seconds.
+        float sampleTime = SnakeHead.SAMPLE_RATE / Time.deltaTime;
+        Vector3 vector = position - transform.localPosition;
+        // Rotation still needed, in the segment's local frame.
+        Quaternion to = Quaternion.Inverse(transform.localRotation) * rotation;
+        float num = 0f;
+        while (num < 1f)
+        {
+            transform.localPosition += vector / sampleTime;
+            transform.localRotation *= Quaternion.Slerp(Quaternion.identity, to, 1f / sampleTime);
+            num += 1f / sampleTime;
+            yield return null;
+        }
+        yield break;
+    }
+}

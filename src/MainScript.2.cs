@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Il2CppDummyDll;
 using Random = UnityEngine.Random;
 
 public partial class MainScript : MonoBehaviour

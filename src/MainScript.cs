@@ -1,15 +1,14 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using GoogleMobileAds;
-using GoogleMobileAds.Api;
-using UnityEngine.Purchasing;
 
 public partial class MainScript : MonoBehaviour
 {
     private const string firstMessage = "Oh, so you want to decompile the game? Because you don't have the skill or capability for developing a game? Shame on you. Go ahead, then have a good sleep of disgrace at night knowing that you're earning money from someone else's hard work, you are a stigma on the human race. Go to hell.";
-    private static MainScript instance;
+    internal static MainScript instance;
     public const string MSN = "MainScriptObj";
 
     private float screenWidth;
@@ -633,4 +632,111 @@ public partial class MainScript : MonoBehaviour
 
     private bool levelLoadingDone;
     private GameObject firstLoadingParentObj, firstLoadingLoadingGroup, firstLoadingConsentGroup;
+
+    // Scene references used by the mode handlers
+    public Transform[] trans; // 0 = cue ball, 1-15 = numbered balls
+    public GameObject[] guiBallsDisp;
+    public Image[] guiTop, guiTop2;
+    public Text textMsg;
+
+    internal bool[] ballOnTop = new bool[16];
+    internal bool wonByMTJGameOver;
+    internal int[] nextFrames = new int[0];
+    internal int[] scoreArray = new int[2], scoreArraySwitch = new int[2]; // 0 = player, 1 = cpu
+    internal int gameOverCounter;
+
+    internal static bool bShowGuiBallsFlag, bControlEnabled;
+    internal static int countCueGetInHandCalls, showMessageBoxCalled, currentTime;
+
+    private MatrixMidetix matrixMidetix;
+    private TimeTrialMidetix timeTrialMidetix;
+
+    private const float TEXT_MSG_SHOW_TIME = 2f;
+    private const float CUEBALL_BACK_WAIT_TIME = 1f;
+    private readonly Queue<string> textMsgQueue = new Queue<string>();
+    private bool textMsgTweenRunning;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    private void Start()
+    {
+        StartCoroutine(GDPRScript.GetGDPRApplicable());
+        if (modeType == MODE_TYPE.MATRIX)
+        {
+            matrixMidetix = new MatrixMidetix(this);
+            matrixMidetix.OnGameStart();
+        }
+        else if (modeType == MODE_TYPE.TIME_TRIAL)
+        {
+            timeTrialMidetix = new TimeTrialMidetix(this);
+            timeTrialMidetix.OnGameStart();
+        }
+    }
+
+    private void Update()
+    {
+        if (matrixMidetix != null)
+        {
+            matrixMidetix.MatrixModeUpdate();
+        }
+        if (timeTrialMidetix != null)
+        {
+            timeTrialMidetix.TimeTrialUpdate();
+        }
+    }
+
+    /// <summary>
+    /// Queues the message; the queued messages show one after another, then the text hides.
+    /// </summary>
+    internal void FuncShowTextMsgTween(Text textComp, string msg)
+    {
+        textMsgQueue.Enqueue(msg);
+        if (!textMsgTweenRunning)
+        {
+            StartCoroutine(TextMsgTween(textComp));
+        }
+    }
+
+    private IEnumerator TextMsgTween(Text textComp)
+    {
+        textMsgTweenRunning = true;
+        textComp.gameObject.SetActive(true);
+        while (textMsgQueue.Count > 0)
+        {
+            textComp.text = textMsgQueue.Dequeue();
+            yield return new WaitForSeconds(TEXT_MSG_SHOW_TIME);
+        }
+        textComp.gameObject.SetActive(false);
+        textMsgTweenRunning = false;
+    }
+
+    internal IEnumerator XFMWaitAndMoveCueBallBackToStart()
+    {
+        yield return new WaitForSeconds(CUEBALL_BACK_WAIT_TIME);
+        if (gameMode == GAME_MODE.SNOOKER)
+        {
+            trans[0].position = CUEBALL_START_SNOOKER_POS;
+        }
+        else if (gameMode == GAME_MODE.CARROM)
+        {
+            trans[0].position = STRIKER_START_POS;
+        }
+        else
+        {
+            trans[0].position = CUEBALL_START_POS;
+        }
+    }
+
+    internal void LoseTheGame()
+    {
+        gameWinner = TURN.PLAYER_2;
+        bGameComplete = true;
+    }
+
+    internal void CheatsUpdate()
+    {
+    }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Il2CppDummyDll;
 
 // MatrixMidetix
 public class MatrixMidetix
@@ -24,6 +23,21 @@ public class MatrixMidetix
 	{
 		get;
 		private set;
+	}
+
+	internal MatrixMidetix(MainScript mainScript)
+	{
+		mSC = mainScript;
+		instance = this;
+		livesLeft = DEFAULT_LIVES;
+	}
+
+	/// <summary>
+	/// Shows the lives not used yet in the in-game value text.
+	/// </summary>
+	internal void GetLivesLeftText()
+	{
+		mSC.guiRightSideText.text = (livesLeft - usedLives).ToString();
 	}
 
 	/// <summary>

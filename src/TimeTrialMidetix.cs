@@ -24,6 +24,14 @@ public class TimeTrialMidetix
 		private set;
 	}
 
+	internal TimeTrialMidetix(MainScript mainScript)
+	{
+		mSC = mainScript;
+		instance = this;
+		gameStartTime = TOTAL_TIME;
+		scoreMultiplier = 1f;
+	}
+
 	internal void TimeTrialUpdate()
 	{
 		mSC.CheatsUpdate();

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Named by MainScript as a field type only.
+/// </summary>
+public class UIAnimatorSpinControl : MonoBehaviour
+{
+}

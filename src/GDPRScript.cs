@@ -15,9 +15,14 @@ public class GDPRScript
 
     public static State isApplicable;
 
+    /// <summary>
+    /// The address that tells the country of the caller.
+    /// </summary>
+    public static string apiUrl = "https://api.ipgeolocation.io/ipgeo?apiKey=YOUR_API_KEY";
+
     public static IEnumerator GetGDPRApplicable()
     {
-        UnityWebRequest request = UnityWebRequest.Get("https://api.ipgeolocation.io/ipgeo?apiKey=YOUR_API_KEY");
+        UnityWebRequest request = UnityWebRequest.Get(apiUrl);
         // The yield waits for completion, so the loop below ends on its first pass.
         yield return request.SendWebRequest();
 

@@ -11,7 +11,6 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public float x, y;
 	}
 
 	public struct Vector3
@@ -114,7 +113,6 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
 	}
 
 	public struct Matrix4x4

@@ -40,8 +40,6 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-
 		internal IEnumerable<T> GetComponents<T>() => components.OfType<T>();
 
 		/// <summary>The first active object of that name.</summary>
@@ -53,8 +51,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 
 		public Transform transform => gameObject.transform;
-
-		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
 		/// <summary>This object's and all its descendants', depth first.</summary>
 		public T[] GetComponentsInChildren<T>()
@@ -196,12 +192,10 @@ namespace UnityEngine
 
 	public struct LayerMask
 	{
-		public int value;
 	}
 
 	public struct Touch
 	{
-		public Vector2 position;
 	}
 
 	public static class Debug

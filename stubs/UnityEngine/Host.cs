@@ -46,7 +46,6 @@ namespace UnityEngine
 					}
 				}
 				frameCount++;
-				Time.time = frameCount * Time.deltaTime;
 			}
 		}
 
@@ -58,7 +57,6 @@ namespace UnityEngine
 			started.Clear();
 			coroutines.Clear();
 			frameCount = 0;
-			Time.time = 0f;
 		}
 
 		internal static void Add(MonoBehaviour behaviour)
@@ -91,7 +89,8 @@ namespace UnityEngine
 	{
 		public static float deltaTime => 0.02f;
 
-		public static float time { get; internal set; }
+		/// <summary>Frame time: the frames run so far times deltaTime.</summary>
+		public static float time => Host.frameCount * deltaTime;
 	}
 
 	/// <summary>What it waits on: null, one frame; WaitForSeconds, that long; an async operation, until done.</summary>

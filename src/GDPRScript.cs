@@ -20,6 +20,14 @@ public class GDPRScript
     /// </summary>
     public static string apiUrl = "https://api.ipgeolocation.io/ipgeo?apiKey=YOUR_API_KEY";
 
+    /// <summary>
+    /// The two-letter codes of the European Union's member countries.
+    /// </summary>
+    private static readonly string[] euCountryCodes = {
+        "AT", "BE", "BG", "HR", "CY", "CZ", "DK", "EE", "FI", "FR", "DE", "GR", "HU", "IE",
+        "IT", "LV", "LT", "LU", "MT", "NL", "PL", "PT", "RO", "SK", "SI", "ES", "SE"
+    };
+
     public static IEnumerator GetGDPRApplicable()
     {
         UnityWebRequest request = UnityWebRequest.Get(apiUrl);
@@ -31,9 +39,9 @@ public class GDPRScript
                 if (request.isNetworkError || request.isHttpError) {
                     Debug.Log(request.error);
                 } else {
-                    // Exact substring match on the raw JSON text. Any other successful response
-                    // counts as not applicable.
-                    if (request.downloadHandler.text.Contains("\"country_code2\":\"EU\""))
+                    // Exact substring match on the raw JSON text for each member country's code.
+                    // Any other successful response counts as not applicable.
+                    if (System.Array.Exists(euCountryCodes, code => request.downloadHandler.text.Contains("\"country_code2\":\"" + code + "\"")))
                     {
                         isApplicable = State.True;
                     } else {

@@ -54,9 +54,9 @@ public class ConsentTests
 	}
 
 	[Theory]
-	[InlineData(200, "{\"ip\":\"1.2.3.4\",\"country_code2\":\"EU\"}", GDPRScript.State.True)]
+	[InlineData(200, "{\"ip\":\"1.2.3.4\",\"continent_code\":\"EU\",\"country_code2\":\"DE\"}", GDPRScript.State.True)]
 	[InlineData(200, "{\"ip\":\"1.2.3.4\",\"country_code2\":\"IN\"}", GDPRScript.State.False)]
-	[InlineData(500, "{\"country_code2\":\"EU\"}", GDPRScript.State.Null)]
+	[InlineData(500, "{\"country_code2\":\"DE\"}", GDPRScript.State.Null)]
 	public void ConsentFollowsTheAnswer(int status, string body, GDPRScript.State expected)
 	{
 		string prefix = "http://127.0.0.1:" + FreePort() + "/";

@@ -136,7 +136,7 @@ public class MatrixMidetix
 					GetLivesLeftText();
 					for (int i = 9; i < 16; i++)
 					{
-						mSC.guiTop2[i].gameObject.SetActive(v);
+						mSC.guiTop[i].gameObject.SetActive(v);
 						if (bShowMatrixBallUiNums)
 						{
 							mSC.guiBallsDisp[i].SetActive(v);

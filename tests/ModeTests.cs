@@ -93,22 +93,23 @@ public class ModeTests
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
 		MatrixMidetix matrix = MatrixMidetix.instance;
 		matrix.MatrixBallNumBtnPointer(true);
-		mainScript.guiTop2[9].gameObject.SetActive(false);
 		mainScript.ballOnTop[5] = false;
 
 		matrix.ShowHideUI(false);
 		Assert.True(mainScript.guiTop[9].gameObject.activeSelf);
-
-		matrix.ShowHideUI(true);
-		Assert.True(mainScript.guiTop2[9].gameObject.activeSelf);
-		Assert.True(mainScript.ballOnTop[5]);
-		Assert.Equal("1", mainScript.guiRightSideText.text);
 
 		mainScript.guiTop[1].gameObject.SetActive(false);
 		matrix.ShowHideUI(false);
 		Assert.False(mainScript.guiTop[9].gameObject.activeSelf);
 		Assert.False(mainScript.guiBallsDisp[9].activeSelf);
 		Assert.True(mainScript.guiTop[8].gameObject.activeSelf);
+
+		mainScript.guiTop[1].gameObject.SetActive(true);
+		matrix.ShowHideUI(true);
+		Assert.True(mainScript.guiTop[9].gameObject.activeSelf);
+		Assert.True(mainScript.guiBallsDisp[9].activeSelf);
+		Assert.True(mainScript.ballOnTop[5]);
+		Assert.Equal("1", mainScript.guiRightSideText.text);
 	}
 
 	[Fact]

@@ -120,14 +120,14 @@ public class PoolPhysicsTest : MonoBehaviour
             ballsTransArray[i].Translate(velocity, Space.World);
             ballsTransArray[i].Rotate(velocity.z * 2f, 0f, velocity.x * -2f, Space.World);
             Vector3 position = ballsTransArray[i].position;
-            // The side cushions apply only where z is between -17 and 17. Each bounce flips one
-            // axis and keeps 99% of the speed.
+            // The side cushions apply only where z is between -17 and 17. Each bounce turns one
+            // axis back onto the table and keeps 99% of the speed.
             if ((Mathf.Abs(position.x) > 24.25f) & ((17f > position.z) & (position.z > -17f)))
             {
                 Vector3 velocity4 = ballsVelocityArray[i];
                 Vector3 velocity5 = ballsVelocityArray[i];
                 float z = velocity4.z;
-                ballsVelocityArray[i] = new Vector3(-velocity5.x, 0f, z);
+                ballsVelocityArray[i] = new Vector3(-Mathf.Sign(position.x) * Mathf.Abs(velocity5.x), 0f, z);
                 ballsVelocityArray[i] *= 0.99f;
             }
             else if (Mathf.Abs(position.z) > 12.35f)
@@ -135,7 +135,7 @@ public class PoolPhysicsTest : MonoBehaviour
                 Vector3 velocity7 = ballsVelocityArray[i];
                 Vector3 velocity8 = ballsVelocityArray[i];
                 float x = velocity7.x;
-                ballsVelocityArray[i] = new Vector3(x, 0f, -velocity8.z);
+                ballsVelocityArray[i] = new Vector3(x, 0f, -Mathf.Sign(position.z) * Mathf.Abs(velocity8.z));
                 ballsVelocityArray[i] *= 0.99f;
             }
         }

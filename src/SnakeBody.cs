@@ -22,9 +22,11 @@ public class SnakeBody : MonoBehaviour
         float num = 0f;
         while (num < 1f)
         {
-            transform.localPosition += vector / sampleTime;
-            transform.localRotation *= Quaternion.Slerp(Quaternion.identity, to, 1f / sampleTime);
-            num += 1f / sampleTime;
+            // The last frame covers only what is left, so the segment stops on the pose.
+            float step = Mathf.Min(1f / sampleTime, 1f - num);
+            transform.localPosition += vector * step;
+            transform.localRotation *= Quaternion.Slerp(Quaternion.identity, to, step);
+            num += step;
             yield return null;
         }
         yield break;

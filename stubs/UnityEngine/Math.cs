@@ -122,6 +122,11 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) => System.Math.Abs(f);
+
+		public static float Min(float a, float b) => a < b ? a : b;
+
+		/// <summary>1 for zero and above, else -1.</summary>
+		public static float Sign(float f) => f >= 0f ? 1f : -1f;
 	}
 
 	public static class Random

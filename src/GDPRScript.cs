@@ -51,5 +51,6 @@ public class GDPRScript
                 break;
             }
         }
+        request.Dispose();
     }
 }

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-	public class UnityWebRequest
+	public class UnityWebRequest : IDisposable
 	{
 		private static readonly HttpClient client = new HttpClient();
 		private readonly string url;
@@ -29,6 +29,11 @@ namespace UnityEngine.Networking
 		public string error { get; private set; }
 
 		public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri);
+
+		/// <summary>The engine frees the request's native buffers here; this stand-in holds none.</summary>
+		public void Dispose()
+		{
+		}
 
 		public UnityWebRequestAsyncOperation SendWebRequest()
 		{

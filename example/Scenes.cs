@@ -72,14 +72,12 @@ internal static class Scenes
 		mainScript.trans = new Transform[16];
 		mainScript.guiBallsDisp = new GameObject[16];
 		mainScript.guiTop = new Image[16];
-		mainScript.guiTop2 = new Image[16];
 		for (int i = 0; i < 16; i++)
 		{
 			mainScript.trans[i] = new GameObject("ball_" + i).transform;
 			mainScript.trans[i].position = new Vector3(i % 4 * 2f - 3f, 1f, i / 4 * 2f);
 			mainScript.guiBallsDisp[i] = new GameObject("gui_ball_disp_" + i);
 			mainScript.guiTop[i] = new GameObject("gui_top_" + i).AddComponent<Image>();
-			mainScript.guiTop2[i] = new GameObject("gui_top2_" + i).AddComponent<Image>();
 		}
 		mainScript.textMsg = new GameObject("text_msg").AddComponent<Text>();
 		mainScript.guiRightSideText = new GameObject("gui_right_side_text").AddComponent<Text>();

@@ -636,7 +636,7 @@ public partial class MainScript : MonoBehaviour
     // Scene references used by the mode handlers
     public Transform[] trans; // 0 = cue ball, 1-15 = numbered balls
     public GameObject[] guiBallsDisp;
-    public Image[] guiTop, guiTop2;
+    public Image[] guiTop;
     public Text textMsg;
 
     internal bool[] ballOnTop = new bool[16];

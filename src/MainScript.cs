@@ -713,7 +713,7 @@ public partial class MainScript : MonoBehaviour
         textMsgTweenRunning = false;
     }
 
-    internal IEnumerator XFMWaitAndMoveCueBallBackToStart()
+    internal IEnumerator WaitAndMoveCueBallBackToStart()
     {
         yield return new WaitForSeconds(CUEBALL_BACK_WAIT_TIME);
         if (gameMode == GAME_MODE.SNOOKER)

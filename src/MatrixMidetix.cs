@@ -106,7 +106,7 @@ public class MatrixMidetix
 				if (mSC.trans[i].position.y < -0.1f && mSC.ballOnTop[i] == true)
 				{
 					mSC.FuncShowTextMsgTween(mSC.textMsg, "Colour balls can only be potted by first potting a red ball!");
-					mSC.StartCoroutine(mSC.XFMWaitAndMoveCueBallBackToStart());
+					mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
 					break;
 				}
 			}
@@ -181,7 +181,7 @@ public class MatrixMidetix
 		if (MatrixMidetix.instance != null)
 		{
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Oops, the cue ball is in the hole. You lose one point");
-			mSC.StartCoroutine(mSC.XFMWaitAndMoveCueBallBackToStart());
+			mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
 		}
 	}
 

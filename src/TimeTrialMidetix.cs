@@ -83,7 +83,7 @@ public class TimeTrialMidetix
 			mSC.scoreArray[mSC.gameOverCounter] -= 2;
 			mSC.scoreArraySwitch[mSC.gameOverCounter] -= 2;
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Oops, the cue ball is in the hole. You lose TWO points");
-			mSC.StartCoroutine(mSC.XFMWaitAndMoveCueBallBackToStart());
+			mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
 		}
 	}
 

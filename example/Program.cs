@@ -84,7 +84,7 @@ internal static class Program
 		MainScript mainScript = Scenes.Game(MODE_TYPE.MATRIX, GAME_MODE.EIGHT_BALL, ConsentUrl());
 		Host.RunFrames(1);
 		Console.WriteLine("start: " + ConfigData.defaultWhatsNew[ConfigData.defaultWhatsNew.Count - 1]);
-		MatrixMidetix matrix = MatrixMidetix.instance;
+		MatrixMode matrix = MatrixMode.instance;
 		matrix.ShowHideUI(true);
 		Console.WriteLine("lives left: " + mainScript.guiRightSideText.text);
 		mainScript.trans[9].position = new Vector3(-24f, -1f, 12f);
@@ -107,7 +107,7 @@ internal static class Program
 		MainScript mainScript = Scenes.Game(MODE_TYPE.TIME_TRIAL, GAME_MODE.SNOOKER, ConsentUrl());
 		Host.RunFrames(1);
 		Console.WriteLine("start: " + ConfigData.defaultWhatsNew[ConfigData.defaultWhatsNew.Count - 1]);
-		TimeTrialMidetix timeTrial = TimeTrialMidetix.instance;
+		TimeTrialMode timeTrial = TimeTrialMode.instance;
 		timeTrial.OnBallStand();
 		Watch(mainScript, 250);
 		mainScript.trans[0].position = new Vector3(24f, -1f, -12f);

@@ -648,8 +648,8 @@ public partial class MainScript : MonoBehaviour
     internal static bool bShowGuiBallsFlag, bControlEnabled;
     internal static int countCueGetInHandCalls, showMessageBoxCalled, currentTime;
 
-    private MatrixMidetix matrixMidetix;
-    private TimeTrialMidetix timeTrialMidetix;
+    private MatrixMode matrixMode;
+    private TimeTrialMode timeTrialMode;
 
     private const float TEXT_MSG_SHOW_TIME = 2f;
     private const float CUEBALL_BACK_WAIT_TIME = 1f;
@@ -666,25 +666,25 @@ public partial class MainScript : MonoBehaviour
         StartCoroutine(GDPRScript.GetGDPRApplicable());
         if (modeType == MODE_TYPE.MATRIX)
         {
-            matrixMidetix = new MatrixMidetix(this);
-            matrixMidetix.OnGameStart();
+            matrixMode = new MatrixMode(this);
+            matrixMode.OnGameStart();
         }
         else if (modeType == MODE_TYPE.TIME_TRIAL)
         {
-            timeTrialMidetix = new TimeTrialMidetix(this);
-            timeTrialMidetix.OnGameStart();
+            timeTrialMode = new TimeTrialMode(this);
+            timeTrialMode.OnGameStart();
         }
     }
 
     private void Update()
     {
-        if (matrixMidetix != null)
+        if (matrixMode != null)
         {
-            matrixMidetix.MatrixModeUpdate();
+            matrixMode.MatrixModeUpdate();
         }
-        if (timeTrialMidetix != null)
+        if (timeTrialMode != null)
         {
-            timeTrialMidetix.TimeTrialUpdate();
+            timeTrialMode.TimeTrialUpdate();
         }
     }
 

@@ -26,11 +26,11 @@ public class ModeTests
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
 		Assert.Equal("Matrix mode: Pot balls in order. Total lives: 1", ConfigData.defaultWhatsNew[^1]);
 
-		MatrixMidetix.instance.OnEnterHolesTrigger(9);
+		MatrixMode.instance.OnEnterHolesTrigger(9);
 		Assert.Equal("1", mainScript.guiRightSideText.text);
 		Assert.False(mainScript.wonByMTJGameOver);
 
-		MatrixMidetix.instance.OnEnterHolesTrigger(1);
+		MatrixMode.instance.OnEnterHolesTrigger(1);
 		Assert.Equal("0", mainScript.guiRightSideText.text);
 		Assert.True(mainScript.wonByMTJGameOver);
 	}
@@ -43,7 +43,7 @@ public class ModeTests
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
 		MainScript.bControlEnabled = controlEnabled;
-		MatrixMidetix.instance.OnEnterHolesTrigger(ballName);
+		MatrixMode.instance.OnEnterHolesTrigger(ballName);
 		Assert.Equal(message, mainScript.textMsg.text);
 		Assert.True(mainScript.textMsg.gameObject.activeSelf);
 		Host.RunFrames(MESSAGE_FRAMES);
@@ -59,7 +59,7 @@ public class ModeTests
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX, gameMode);
 		Vector3 hole = new Vector3(24f, -1f, -12f);
 		mainScript.trans[0].position = hole;
-		MatrixMidetix.instance.OnCueBallEnterHole();
+		MatrixMode.instance.OnCueBallEnterHole();
 		Assert.Equal("Oops, the cue ball is in the hole. You lose one point", mainScript.textMsg.text);
 		Host.RunFrames(10);
 		Assert.Equal(hole, mainScript.trans[0].position);
@@ -76,14 +76,14 @@ public class ModeTests
 		Host.RunFrames(1);
 		mainScript.trans[1].position = new Vector3(0f, -1f, 0f);
 		mainScript.trans[10].position = new Vector3(0f, -1f, 0f);
-		MatrixMidetix.instance.OnBallStand();
+		MatrixMode.instance.OnBallStand();
 		Assert.Equal(2f / 15f, MatrixPlusPlus.matrixPotRatio, 5);
 		Assert.Equal("Colour balls can only be potted by first potting a red ball!", mainScript.textMsg.text);
 
 		Host.RunFrames(1);
 		Assert.False(mainScript.ballOnTop[10]);
 		Host.RunFrames(MESSAGE_FRAMES);
-		MatrixMidetix.instance.OnBallStand();
+		MatrixMode.instance.OnBallStand();
 		Assert.False(mainScript.textMsg.gameObject.activeSelf);
 	}
 
@@ -91,7 +91,7 @@ public class ModeTests
 	public void MatrixShowHideUIRunsOnlyWhenTheTopBarMatches()
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
-		MatrixMidetix matrix = MatrixMidetix.instance;
+		MatrixMode matrix = MatrixMode.instance;
 		matrix.MatrixBallNumBtnPointer(true);
 		mainScript.ballOnTop[5] = false;
 
@@ -116,13 +116,13 @@ public class ModeTests
 	public void MatrixBallNumbersToggleOnlyWhileTheGuiBallsFlagIsOff()
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
-		MatrixMidetix.instance.MatrixBallNumBtnPointer(false);
+		MatrixMode.instance.MatrixBallNumBtnPointer(false);
 		Assert.False(mainScript.guiBallsDisp[1].activeSelf);
 		Assert.False(mainScript.guiBallsDisp[15].activeSelf);
 		Assert.True(mainScript.guiBallsDisp[0].activeSelf);
 
 		MainScript.bShowGuiBallsFlag = true;
-		MatrixMidetix.instance.MatrixBallNumBtnPointer(true);
+		MatrixMode.instance.MatrixBallNumBtnPointer(true);
 		Assert.False(mainScript.guiBallsDisp[1].activeSelf);
 	}
 
@@ -130,12 +130,12 @@ public class ModeTests
 	public void MatrixResetRestoresBallsTwelveFourteenAndFifteen()
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
-		MatrixMidetix.instance.MatrixBallNumBtnPointer(false);
+		MatrixMode.instance.MatrixBallNumBtnPointer(false);
 		foreach (int ball in new[] { 12, 13, 14, 15 })
 		{
 			mainScript.ballOnTop[ball] = false;
 		}
-		MatrixMidetix.instance.ResetGuiBallDisp();
+		MatrixMode.instance.ResetGuiBallDisp();
 		Assert.True(mainScript.guiBallsDisp[12].activeSelf && mainScript.ballOnTop[12]);
 		Assert.True(mainScript.guiBallsDisp[14].activeSelf && mainScript.guiBallsDisp[15].activeSelf);
 		Assert.False(mainScript.guiBallsDisp[13].activeSelf || mainScript.ballOnTop[13]);
@@ -158,8 +158,8 @@ public class ModeTests
 	public void MatrixHandlerDoesNothingWhileNoMatrixGameRuns()
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
-		MatrixMidetix matrix = MatrixMidetix.instance;
-		typeof(MatrixMidetix).GetProperty("instance").SetValue(null, null);
+		MatrixMode matrix = MatrixMode.instance;
+		typeof(MatrixMode).GetProperty("instance").SetValue(null, null);
 		mainScript.trans[0].position = new Vector3(24f, -1f, -12f);
 
 		matrix.OnEnterHolesTrigger(1);
@@ -188,7 +188,7 @@ public class ModeTests
 		mainScript.scoreArray[0] = 5;
 		mainScript.scoreArraySwitch[0] = 5;
 		mainScript.trans[0].position = new Vector3(24f, -1f, -12f);
-		TimeTrialMidetix.instance.OnCueBallEnterHole();
+		TimeTrialMode.instance.OnCueBallEnterHole();
 		Assert.Equal(3, mainScript.scoreArray[0]);
 		Assert.Equal(3, mainScript.scoreArraySwitch[0]);
 		Assert.Equal("Oops, the cue ball is in the hole. You lose TWO points", mainScript.textMsg.text);
@@ -201,14 +201,14 @@ public class ModeTests
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.TIME_TRIAL);
 		int inHandCalls = MainScript.countCueGetInHandCalls;
-		TimeTrialMidetix.instance.OnBallStand();
+		TimeTrialMode.instance.OnBallStand();
 		Assert.Equal("~240 seconds left~", mainScript.textMsg.text);
 		Host.RunFrames(MESSAGE_FRAMES);
 		Assert.Equal("~Red pots: Spot all colours for a new red~", mainScript.textMsg.text);
 		Host.RunFrames(MESSAGE_FRAMES);
 		Assert.False(mainScript.textMsg.gameObject.activeSelf);
 
-		TimeTrialMidetix.instance.OnBallStand();
+		TimeTrialMode.instance.OnBallStand();
 		Assert.False(mainScript.textMsg.gameObject.activeSelf);
 		Assert.Equal(inHandCalls + 2, MainScript.countCueGetInHandCalls);
 	}
@@ -217,7 +217,7 @@ public class ModeTests
 	public void TimeTrialCarromPotAsksForTheBlackChecker()
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.TIME_TRIAL, GAME_MODE.CARROM);
-		TimeTrialMidetix.instance.OnEnterHolesTriggerCarrom(3);
+		TimeTrialMode.instance.OnEnterHolesTriggerCarrom(3);
 		Assert.Equal("Pot black checker", mainScript.textMsg.text);
 	}
 }

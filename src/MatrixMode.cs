@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// MatrixMidetix
-public class MatrixMidetix
+// MatrixMode
+public class MatrixMode
 {
 	// Fields
 	private const int DEFAULT_LIVES = 1;
@@ -19,13 +19,13 @@ public class MatrixMidetix
 		private set;
 	}
 
-	public static MatrixMidetix instance
+	public static MatrixMode instance
 	{
 		get;
 		private set;
 	}
 
-	internal MatrixMidetix(MainScript mainScript)
+	internal MatrixMode(MainScript mainScript)
 	{
 		mSC = mainScript;
 		instance = this;
@@ -46,7 +46,7 @@ public class MatrixMidetix
 	/// </summary>
 	public void MatrixBallNumBtnPointer(bool v)
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			bShowMatrixBallUiNums = v;
 			if (!MainScript.bShowGuiBallsFlag)
@@ -95,7 +95,7 @@ public class MatrixMidetix
 	/// </summary>
 	internal void OnBallStand()
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			if (mSC.trans[1].position.y < -0.1f)
 			{
@@ -115,7 +115,7 @@ public class MatrixMidetix
 
 	internal void ShowHideUI(bool v)
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			// Runs only when the current active state of guiTop[1] equals v.
 			if (mSC.guiTop[1].gameObject.activeSelf == true == v)
@@ -156,7 +156,7 @@ public class MatrixMidetix
 	internal void ResetGuiBallDisp()
 	{
 		// Only balls 12, 14 and 15 are restored here.
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			if (mSC.ballOnTop[12] == false)
 			{
@@ -178,7 +178,7 @@ public class MatrixMidetix
 
 	internal void OnCueBallEnterHole()
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Oops, the cue ball is in the hole. You lose one point");
 			mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
@@ -191,7 +191,7 @@ public class MatrixMidetix
 	/// </summary>
 	internal void OnEnterHolesTrigger(int ballName)
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			if (MainScript.bControlEnabled)
 			{
@@ -233,7 +233,7 @@ public class MatrixMidetix
 	/// </summary>
 	internal void OnGameStart()
 	{
-		if (MatrixMidetix.instance != null)
+		if (MatrixMode.instance != null)
 		{
 			ConfigData.AddDefaultWhatsNew("Matrix mode: Pot balls in order. Total lives: " + livesLeft);
 			usedLives = 0;

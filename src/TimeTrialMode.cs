@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// TimeTrialMidetix
-public class TimeTrialMidetix
+// TimeTrialMode
+public class TimeTrialMode
 {
 	// Fields
 	internal const int TOTAL_TIME = 240;
@@ -18,13 +18,13 @@ public class TimeTrialMidetix
 		private set;
 	}
 
-	public static TimeTrialMidetix instance
+	public static TimeTrialMode instance
 	{
 		get;
 		private set;
 	}
 
-	internal TimeTrialMidetix(MainScript mainScript)
+	internal TimeTrialMode(MainScript mainScript)
 	{
 		mSC = mainScript;
 		instance = this;
@@ -43,7 +43,7 @@ public class TimeTrialMidetix
 	/// </summary>
 	internal void OnBallStand()
 	{
-		if (TimeTrialMidetix.instance != null)
+		if (TimeTrialMode.instance != null)
 		{
 			if (mSC.nextFrames.Length == 0)
 			{
@@ -78,7 +78,7 @@ public class TimeTrialMidetix
 	/// </summary>
 	internal void OnCueBallEnterHole()
 	{
-		if (TimeTrialMidetix.instance != null)
+		if (TimeTrialMode.instance != null)
 		{
 			mSC.scoreArray[mSC.gameOverCounter] -= 2;
 			mSC.scoreArraySwitch[mSC.gameOverCounter] -= 2;
@@ -89,7 +89,7 @@ public class TimeTrialMidetix
 
 	internal void OnEnterHolesTrigger(int ballName)
 	{
-		if (TimeTrialMidetix.instance != null)
+		if (TimeTrialMode.instance != null)
 		{
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Red pots: Spot all colours for a new red");
 		}
@@ -97,7 +97,7 @@ public class TimeTrialMidetix
 
 	internal void OnEnterHolesTriggerCarrom(int ballName)
 	{
-		if (TimeTrialMidetix.instance != null)
+		if (TimeTrialMode.instance != null)
 		{
 			if (GameManager.IsCarrom())
 			{
@@ -111,7 +111,7 @@ public class TimeTrialMidetix
 	/// </summary>
 	internal void OnGameStart()
 	{
-		if (TimeTrialMidetix.instance != null)
+		if (TimeTrialMode.instance != null)
 		{
 			ConfigData.AddDefaultWhatsNew("You start with " + gameStartTime + " seconds left");
 			MainScript.currentTime = gameStartTime;

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// MatrixMode
 public class MatrixMode
 {
-	// Fields
 	private const int DEFAULT_LIVES = 1;
 	/// <summary>
 	/// Counts lives used so far; the game is lost once this reaches livesLeft.
@@ -46,12 +44,12 @@ public class MatrixMode
 	/// </summary>
 	public void MatrixBallNumBtnPointer(bool v)
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			bShowMatrixBallUiNums = v;
 			if (!MainScript.bShowGuiBallsFlag)
 			{
-				if (v == true)
+				if (v)
 				{
 					for (int i = 1; i < 16; i++)
 					{
@@ -78,11 +76,11 @@ public class MatrixMode
 		mSC.CheatsUpdate();
 		for (int i = 1; i < 16; i++)
 		{
-			if (mSC.trans[i].position.y < -0.1f && mSC.ballOnTop[i] == true)
+			if (mSC.trans[i].position.y < -0.1f && mSC.ballOnTop[i])
 			{
 				mSC.ballOnTop[i] = false;
 			}
-			if (mSC.trans[i].position.y >= -0.1f && mSC.ballOnTop[i] == false)
+			if (mSC.trans[i].position.y >= -0.1f && !mSC.ballOnTop[i])
 			{
 				mSC.ballOnTop[i] = true;
 			}
@@ -95,7 +93,7 @@ public class MatrixMode
 	/// </summary>
 	internal void OnBallStand()
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			if (mSC.trans[1].position.y < -0.1f)
 			{
@@ -103,7 +101,7 @@ public class MatrixMode
 			}
 			for (int i = 9; i < 16; i++)
 			{
-				if (mSC.trans[i].position.y < -0.1f && mSC.ballOnTop[i] == true)
+				if (mSC.trans[i].position.y < -0.1f && mSC.ballOnTop[i])
 				{
 					mSC.FuncShowTextMsgTween(mSC.textMsg, "Colour balls can only be potted by first potting a red ball!");
 					mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
@@ -115,12 +113,12 @@ public class MatrixMode
 
 	internal void ShowHideUI(bool v)
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			// Runs only when the current active state of guiTop[1] equals v.
-			if (mSC.guiTop[1].gameObject.activeSelf == true == v)
+			if (mSC.guiTop[1].gameObject.activeSelf == v)
 			{
-				if (v == false)
+				if (!v)
 				{
 					for (int i = 9; i < 16; i++)
 					{
@@ -152,23 +150,22 @@ public class MatrixMode
 		}
 	}
 
-	// guiBallsDisp
 	internal void ResetGuiBallDisp()
 	{
 		// Only balls 12, 14 and 15 are restored here.
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
-			if (mSC.ballOnTop[12] == false)
+			if (!mSC.ballOnTop[12])
 			{
 				mSC.guiBallsDisp[12].SetActive(true);
 				mSC.ballOnTop[12] = true;
 			}
-			if (mSC.ballOnTop[14] == false)
+			if (!mSC.ballOnTop[14])
 			{
 				mSC.guiBallsDisp[14].SetActive(true);
 				mSC.ballOnTop[14] = true;
 			}
-			if (mSC.ballOnTop[15] == false)
+			if (!mSC.ballOnTop[15])
 			{
 				mSC.guiBallsDisp[15].SetActive(true);
 				mSC.ballOnTop[15] = true;
@@ -178,7 +175,7 @@ public class MatrixMode
 
 	internal void OnCueBallEnterHole()
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Oops, the cue ball is in the hole. You lose one point");
 			mSC.StartCoroutine(mSC.WaitAndMoveCueBallBackToStart());
@@ -191,7 +188,7 @@ public class MatrixMode
 	/// </summary>
 	internal void OnEnterHolesTrigger(int ballName)
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			if (MainScript.bControlEnabled)
 			{
@@ -233,7 +230,7 @@ public class MatrixMode
 	/// </summary>
 	internal void OnGameStart()
 	{
-		if (MatrixMode.instance != null)
+		if (instance != null)
 		{
 			ConfigData.AddDefaultWhatsNew("Matrix mode: Pot balls in order. Total lives: " + livesLeft);
 			usedLives = 0;

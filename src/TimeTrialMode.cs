@@ -1,9 +1,7 @@
 using UnityEngine;
 
-// TimeTrialMode
 public class TimeTrialMode
 {
-	// Fields
 	internal const int TOTAL_TIME = 240;
 	private int currentTime;
 	private int backToBackPots;
@@ -43,7 +41,7 @@ public class TimeTrialMode
 	/// </summary>
 	internal void OnBallStand()
 	{
-		if (TimeTrialMode.instance != null)
+		if (instance != null)
 		{
 			if (mSC.nextFrames.Length == 0)
 			{
@@ -78,7 +76,7 @@ public class TimeTrialMode
 	/// </summary>
 	internal void OnCueBallEnterHole()
 	{
-		if (TimeTrialMode.instance != null)
+		if (instance != null)
 		{
 			mSC.scoreArray[mSC.gameOverCounter] -= 2;
 			mSC.scoreArraySwitch[mSC.gameOverCounter] -= 2;
@@ -89,7 +87,7 @@ public class TimeTrialMode
 
 	internal void OnEnterHolesTrigger(int ballName)
 	{
-		if (TimeTrialMode.instance != null)
+		if (instance != null)
 		{
 			mSC.FuncShowTextMsgTween(mSC.textMsg, "Red pots: Spot all colours for a new red");
 		}
@@ -97,7 +95,7 @@ public class TimeTrialMode
 
 	internal void OnEnterHolesTriggerCarrom(int ballName)
 	{
-		if (TimeTrialMode.instance != null)
+		if (instance != null)
 		{
 			if (GameManager.IsCarrom())
 			{
@@ -111,7 +109,7 @@ public class TimeTrialMode
 	/// </summary>
 	internal void OnGameStart()
 	{
-		if (TimeTrialMode.instance != null)
+		if (instance != null)
 		{
 			ConfigData.AddDefaultWhatsNew("You start with " + gameStartTime + " seconds left");
 			MainScript.currentTime = gameStartTime;

@@ -186,29 +186,29 @@ public class MatrixMode
 	/// The message depends on whether control is enabled and on the ball number, with 8 as the
 	/// split. OnGameStart must run first so that ballsPottedArray exists.
 	/// </summary>
-	internal void OnEnterHolesTrigger(int ballName)
+	internal void OnEnterHolesTrigger(int ballNum)
 	{
 		if (instance != null)
 		{
 			if (MainScript.bControlEnabled)
 			{
-				if (ballName > 8)
+				if (ballNum > 8)
 				{
 					mSC.FuncShowTextMsgTween(mSC.textMsg, "You'll need to pot lower value coloured ball(s) in the future before you can pot this ball");
 				}
 			}
-			else if (ballName > 8)
+			else if (ballNum > 8)
 			{
 				mSC.FuncShowTextMsgTween(mSC.textMsg, "You have to pot red balls and low value coloured balls before you can pot these coloured balls");
 			}
 			else
 			{
-				mSC.FuncShowTextMsgTween(mSC.textMsg, "You have to pot low value coloured balls before you can pot " + GameManager.guiBallCaptions[ballName] + " balls");
+				mSC.FuncShowTextMsgTween(mSC.textMsg, "You have to pot low value coloured balls before you can pot " + GameManager.guiBallCaptions[ballNum] + " balls");
 			}
-			ballsPottedArray[ballName]++;
+			ballsPottedArray[ballNum]++;
 			// Only ball 1 uses up a life. If livesLeft is 1, the first pot of ball 1 ends the
 			// game.
-			if (ballName == 1)
+			if (ballNum == 1)
 			{
 				if (usedLives < livesLeft)
 				{

@@ -85,7 +85,7 @@ public class TimeTrialMode
 		}
 	}
 
-	internal void OnEnterHolesTrigger(int ballName)
+	internal void OnEnterHolesTrigger(int ballNum)
 	{
 		if (instance != null)
 		{
@@ -93,7 +93,7 @@ public class TimeTrialMode
 		}
 	}
 
-	internal void OnEnterHolesTriggerCarrom(int ballName)
+	internal void OnEnterHolesTriggerCarrom(int ballNum)
 	{
 		if (instance != null)
 		{

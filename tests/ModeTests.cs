@@ -39,11 +39,11 @@ public class ModeTests
 	[InlineData(9, true, "You'll need to pot lower value coloured ball(s) in the future before you can pot this ball")]
 	[InlineData(9, false, "You have to pot red balls and low value coloured balls before you can pot these coloured balls")]
 	[InlineData(2, false, "You have to pot low value coloured balls before you can pot Blue balls")]
-	public void MatrixPotShowsItsMessage(int ballName, bool controlEnabled, string message)
+	public void MatrixPotShowsItsMessage(int ballNum, bool controlEnabled, string message)
 	{
 		MainScript mainScript = StartGame(MODE_TYPE.MATRIX);
 		MainScript.bControlEnabled = controlEnabled;
-		MatrixMode.instance.OnEnterHolesTrigger(ballName);
+		MatrixMode.instance.OnEnterHolesTrigger(ballNum);
 		Assert.Equal(message, mainScript.textMsg.text);
 		Assert.True(mainScript.textMsg.gameObject.activeSelf);
 		Host.RunFrames(MESSAGE_FRAMES);

@@ -98,7 +98,7 @@ internal static class Program
 		mainScript.trans[1].position = new Vector3(24f, -1f, 12f);
 		matrix.OnEnterHolesTrigger(1);
 		Watch(mainScript, 150);
-		Console.WriteLine("lives left: " + mainScript.guiRightSideText.text + ", game lost: " + mainScript.wonByMTJGameOver);
+		Console.WriteLine("lives left: " + mainScript.guiRightSideText.text + ", game lost: " + mainScript.wonByMatrixGameOver);
 		Console.WriteLine("consent check (" + GDPRScript.apiUrl + "): " + GDPRScript.isApplicable);
 	}
 

@@ -640,7 +640,7 @@ public partial class MainScript : MonoBehaviour
     public Text textMsg;
 
     internal bool[] ballOnTop = new bool[16];
-    internal bool wonByMTJGameOver;
+    internal bool wonByMatrixGameOver;
     internal int[] nextFrames = new int[0];
     internal int[] scoreArray = new int[2], scoreArraySwitch = new int[2]; // 0 = player, 1 = cpu
     internal int gameOverCounter;

@@ -97,7 +97,7 @@ public class MatrixMode
 		{
 			if (mSC.trans[1].position.y < -0.1f)
 			{
-				MatrixPlusPlus.SetMatrixPotRatio();
+				MatrixStats.SetMatrixPotRatio();
 			}
 			for (int i = 9; i < 16; i++)
 			{
@@ -216,7 +216,7 @@ public class MatrixMode
 					if (usedLives == livesLeft)
 					{
 						mSC.LoseTheGame();
-						mSC.wonByMTJGameOver = true;
+						mSC.wonByMatrixGameOver = true;
 					}
 				}
 			}

@@ -28,11 +28,11 @@ public class ModeTests
 
 		MatrixMode.instance.OnEnterHolesTrigger(9);
 		Assert.Equal("1", mainScript.guiRightSideText.text);
-		Assert.False(mainScript.wonByMTJGameOver);
+		Assert.False(mainScript.wonByMatrixGameOver);
 
 		MatrixMode.instance.OnEnterHolesTrigger(1);
 		Assert.Equal("0", mainScript.guiRightSideText.text);
-		Assert.True(mainScript.wonByMTJGameOver);
+		Assert.True(mainScript.wonByMatrixGameOver);
 	}
 
 	[Theory]
@@ -77,7 +77,7 @@ public class ModeTests
 		mainScript.trans[1].position = new Vector3(0f, -1f, 0f);
 		mainScript.trans[10].position = new Vector3(0f, -1f, 0f);
 		MatrixMode.instance.OnBallStand();
-		Assert.Equal(2f / 15f, MatrixPlusPlus.matrixPotRatio, 5);
+		Assert.Equal(2f / 15f, MatrixStats.matrixPotRatio, 5);
 		Assert.Equal("Colour balls can only be potted by first potting a red ball!", mainScript.textMsg.text);
 
 		Host.RunFrames(1);
@@ -167,7 +167,7 @@ public class ModeTests
 		matrix.MatrixBallNumBtnPointer(false);
 		Host.RunFrames(60);
 
-		Assert.False(mainScript.wonByMTJGameOver);
+		Assert.False(mainScript.wonByMatrixGameOver);
 		Assert.Null(mainScript.textMsg.text);
 		Assert.True(mainScript.guiBallsDisp[1].activeSelf);
 		Assert.Equal(-1f, mainScript.trans[0].position.y);

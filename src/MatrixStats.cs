@@ -1,4 +1,4 @@
-public static class MatrixPlusPlus
+public static class MatrixStats
 {
 	/// <summary>
 	/// The share of balls 1 to 15 that are off the table, from 0 to 1.

@@ -45,8 +45,6 @@ public class PoolPhysicsTest : MonoBehaviour
 
     private void Update()
     {
-        Vector3 u = new Vector3(0f, 0f, -1f);
-        Vector3 q = new Vector3(0f, 1f, 0f);
         for (int i = 0; i < ballsCount; ++i)
         {
             for (int j = 0; j < ballsCount; ++j)
@@ -67,12 +65,12 @@ public class PoolPhysicsTest : MonoBehaviour
                 // degrees, so ball 5 tilts 50 to 55 degrees and yaws 5.
                 if (i % 4 != 0)
                 {
-                    ballsTransArray[i].Rotate(u, (float)(i * 10 + Random.Range(0, 6)), Space.World);
-                    ballsTransArray[i].Rotate(q, 6f + (float)(i % 4 - 2), Space.World);
+                    ballsTransArray[i].Rotate(Vector3.back, i * 10 + Random.Range(0, 6), Space.World);
+                    ballsTransArray[i].Rotate(Vector3.up, 6f + (i % 4 - 2), Space.World);
                 }
                 else
                 {
-                    ballsTransArray[i].Rotate(q, (float)(4 - i) * 0.4f, Space.World);
+                    ballsTransArray[i].Rotate(Vector3.up, (4 - i) * 0.4f, Space.World);
                 }
             }
         }
@@ -81,69 +79,58 @@ public class PoolPhysicsTest : MonoBehaviour
     private void CheckCollision(int thisBall, int otherBall)
     {
         Vector3 position = ballsTransArray[thisBall].position;
-        Vector3 position2 = ballsTransArray[otherBall].position;
+        Vector3 otherPosition = ballsTransArray[otherBall].position;
         // Distance is taken in the XZ plane only, using this ball's height for both.
-        float num = Vector3.Distance(position, new Vector3(position2.x, position.y, position2.z));
-        // The num > 0 check keeps 1.5f / num finite when two balls share a spot.
-        if (num < 1.5f && num > 0f)
+        float distance = Vector3.Distance(position, new Vector3(otherPosition.x, position.y, otherPosition.z));
+        // The distance > 0 check keeps 1.5f / distance finite when two balls share a spot.
+        if (distance < 1.5f && distance > 0f)
         {
-            // At a distance of 1, num2 is 0.25, so the velocity is 0.0625 of the gap, pointing
+            // At a distance of 1, push is 0.25, so the velocity is 0.0625 of the gap, pointing
             // away from the other ball.
-            float num2 = 1.5f / num - 1f;
-            num2 /= 2f;
-            float x = ballsTransArray[thisBall].position.x;
-            Vector3 position4 = ballsTransArray[otherBall].position;
-            float x2 = (x - position4.x) * num2 * 0.25f;
-            float z = ballsTransArray[thisBall].position.z;
-            Vector3 position5 = ballsTransArray[otherBall].position;
-            float z2 = (z - position5.z) * num2 * 0.25f;
+            float push = 1.5f / distance - 1f;
+            push /= 2f;
+            float velocityX = (position.x - otherPosition.x) * push * 0.25f;
+            float velocityZ = (position.z - otherPosition.z) * push * 0.25f;
             // This replaces the velocity rather than adding to it. Update checks each pair both
             // ways, so both balls get pushed.
-            ballsVelocityArray[thisBall] = new Vector3(x2, 0f, z2);
+            ballsVelocityArray[thisBall] = new Vector3(velocityX, 0f, velocityZ);
         }
     }
 
     private void FixedUpdate()
     {
-        float num = 0.993f;
         for (int i = 0; i < ballsCount; ++i)
         {
             Vector3 velocity = ballsVelocityArray[i];
-            velocity = new Vector3(velocity.x * num, 0f, velocity.z * num);
+            velocity = new Vector3(velocity.x * BALL_STOPPER_A, 0f, velocity.z * BALL_STOPPER_A);
             ballsVelocityArray[i] = velocity;
             // The ball still moves by this step's decayed velocity and only stops from the next
             // step on.
-            if (Mathf.Abs(velocity.x) < 0.1f && Mathf.Abs(velocity.z) < 0.1f)
+            if (Mathf.Abs(velocity.x) < BALL_STANDING_VEL && Mathf.Abs(velocity.z) < BALL_STANDING_VEL)
             {
                 ballsVelocityArray[i] = Vector3.zero;
             }
             ballsTransArray[i].Translate(velocity, Space.World);
-            ballsTransArray[i].Rotate(velocity.z * 2f, 0f, velocity.x * -2f, Space.World);
+            ballsTransArray[i].Rotate(velocity.z * BALL_ROT_SPEED, 0f, velocity.x * -BALL_ROT_SPEED, Space.World);
             Vector3 position = ballsTransArray[i].position;
             // The side cushions apply only where z is between -17 and 17. Each bounce turns one
             // axis back onto the table and keeps 99% of the speed.
-            if ((Mathf.Abs(position.x) > 24.25f) & ((17f > position.z) & (position.z > -17f)))
+            if (Mathf.Abs(position.x) > 24.25f && 17f > position.z && position.z > -17f)
             {
-                Vector3 velocity4 = ballsVelocityArray[i];
-                Vector3 velocity5 = ballsVelocityArray[i];
-                float z = velocity4.z;
-                ballsVelocityArray[i] = new Vector3(-Mathf.Sign(position.x) * Mathf.Abs(velocity5.x), 0f, z);
-                ballsVelocityArray[i] *= 0.99f;
+                ballsVelocityArray[i] = new Vector3(-Mathf.Sign(position.x) * Mathf.Abs(ballsVelocityArray[i].x), 0f, ballsVelocityArray[i].z);
+                ballsVelocityArray[i] *= BALL_STOPPER_B;
             }
             else if (Mathf.Abs(position.z) > 12.35f)
             {
-                Vector3 velocity7 = ballsVelocityArray[i];
-                Vector3 velocity8 = ballsVelocityArray[i];
-                float x = velocity7.x;
-                ballsVelocityArray[i] = new Vector3(x, 0f, -Mathf.Sign(position.z) * Mathf.Abs(velocity8.z));
-                ballsVelocityArray[i] *= 0.99f;
+                ballsVelocityArray[i] = new Vector3(ballsVelocityArray[i].x, 0f, -Mathf.Sign(position.z) * Mathf.Abs(ballsVelocityArray[i].z));
+                ballsVelocityArray[i] *= BALL_STOPPER_B;
             }
         }
-        // Together with the 0.993 above, speed falls about 4.7% per step, so a speed of 1 drops
-        // below 0.1 in about 48 steps.
+        // Together with BALL_STOPPER_A above, speed falls about 4.7% per step, so a speed of 1
+        // drops below 0.1 in about 48 steps.
         for (int j = 0; j < ballsCount; ++j)
         {
-            ballsVelocityArray[j] *= 0.96f;
+            ballsVelocityArray[j] *= BALL_STOPPER_C;
         }
     }
 }

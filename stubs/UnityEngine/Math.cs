@@ -26,6 +26,7 @@ namespace UnityEngine
 
 		public static Vector3 zero => new Vector3(0f, 0f, 0f);
 		public static Vector3 up => new Vector3(0f, 1f, 0f);
+		public static Vector3 back => new Vector3(0f, 0f, -1f);
 
 		public static float Distance(Vector3 a, Vector3 b) => N.Vector3.Distance(a.ToNumerics(), b.ToNumerics());
 

@@ -124,7 +124,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) => System.Math.Abs(f);
 
-		public static float Min(float a, float b) => a < b ? a : b;
+		public static float Min(float a, float b) => System.Math.Min(a, b);
 
 		/// <summary>1 for zero and above, else -1.</summary>
 		public static float Sign(float f) => f >= 0f ? 1f : -1f;
